@@ -116,10 +116,13 @@ static class Program
 			Console.WriteLine("no level " + level + "; levels: 0, 1, LoadingScene, Equipment");
 			return 1;
 		}
+		bool started = false;
 		while (!Application.quitRequested && (line = Console.ReadLine()) != null)
 		{
 			string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			string command = w.Length > 0 ? w[0] : "";
+			// The scripts start on the level's first frame, which a click needs before it.
+			if (command == "click" && !started) Engine.Play(0);
 			GameObject target = command == "click" && w.Length == 2 ? GameObject.Find(w[1]) : null;
 			float seconds;
 			int value;
@@ -129,6 +132,7 @@ static class Program
 			else if (command == "set" && w.Length == 3 && int.TryParse(w[2], out value)) PlayerPrefs.SetInt(w[1], value);
 			else { Console.WriteLine("unknown command: " + line + " (click NAME, wait SECONDS, set KEY VALUE)"); continue; }
 			Engine.Play(0);
+			started = true;
 			if (Application.requestedLevel != null)
 			{
 				// A loaded level plays its first frame too, so that the line shows it started.
