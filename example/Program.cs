@@ -117,7 +117,7 @@ static class Program
 			return 1;
 		}
 		bool started = false;
-		while (!Application.quitRequested && (line = Console.ReadLine()) != null)
+		while ((line = Console.ReadLine()) != null)
 		{
 			string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			string command = w.Length > 0 ? w[0] : "";

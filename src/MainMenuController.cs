@@ -59,10 +59,10 @@ public class MainMenuController : MonoBehaviour {
 	
 	void MyClick(GameObject other)
 	{
-		// Clicking this button quits the application.
 		if (other.gameObject.name == creditsScreenButton.name)
 		{
-			Application.Quit();
+			NGUITools.SetActive(creditsScreenPanel, true);
+			NGUITools.SetActive(mainMenuPanel, false);
 		}
 		
 		else if (other.gameObject.name == soundOnButton.name)
@@ -84,6 +84,7 @@ public class MainMenuController : MonoBehaviour {
 		
 		else if (other.gameObject.name == faceBookLikeButton.name)
 		{
+			Application.OpenURL("https://www.facebook.com/SampleDeveloper");
 		}
 		
 		else if (other.gameObject.name == playStoreLikeButton.name)

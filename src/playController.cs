@@ -54,7 +54,7 @@ public class playController : MonoBehaviour {
 			Time.timeScale=1;
 		}
 		
-		else if(other.gameObject.name == MainMenuButton.name) {
+		else if(other.gameObject.name == MainMenuButton.name || other.gameObject.name == mainMenuButton3.name) {
 			Resources.UnloadUnusedAssets ();
 			// Time scale is restored after the load call so the next scene does not start paused.
 			Application.LoadLevel(0);

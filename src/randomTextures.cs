@@ -8,8 +8,8 @@ public class randomTextures : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		// The index is always 0, so the first texture is used; an empty array throws here.
-		int randomIndex= 0;
+		// The index is picked at random over textures; an empty array throws here.
+		int randomIndex= Random.Range(0, textures.Length);
 		thiszombieColor= textures[randomIndex];
 		zombieForTexture.renderer.material.mainTexture =textures[randomIndex];
 		
@@ -22,5 +22,6 @@ public class randomTextures : MonoBehaviour {
 	
 	void setTextureOfDeadZombie(GameObject deadzombie)
 	{
+		deadzombie.renderer.material.mainTexture = thiszombieColor;
 	}
 }

@@ -139,7 +139,6 @@ namespace UnityEngine
 	{
 		// The level last asked for, for the host to build: scene files are not here.
 		public static string requestedLevel, openedURL;
-		public static bool quitRequested;
 
 		public static void LoadLevel(int index) => LoadLevel(index.ToString());
 
@@ -150,6 +149,5 @@ namespace UnityEngine
 		}
 
 		public static void OpenURL(string url) => Console.WriteLine("OpenURL " + (openedURL = url));
-		public static void Quit() => quitRequested = true;
 	}
 }

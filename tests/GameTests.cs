@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -74,6 +75,14 @@ public class GameTests
 		Load("0");
 		Click("playStoreLikeButton");
 		Assert.Equal("https://play.google.com/store/apps/developer?id=SampleDeveloper", Application.openedURL);
+		Click("faceBookLikeButton");
+		Assert.Equal("https://www.facebook.com/SampleDeveloper", Application.openedURL);
+		Click("creditsScreenButton");
+		Assert.True(Active("creditsScreenPanel"));
+		Assert.False(Active("mainMenuPanel"));
+		Click("BackToMainMenuFromCreditsButton");
+		Assert.False(Active("creditsScreenPanel"));
+		Assert.True(Active("mainMenuPanel"));
 
 		PlayerPrefs.SetInt("PlayMode", 0);
 		Click("playFreeKillZombies");
@@ -126,6 +135,13 @@ public class GameTests
 		Click("restartButton1");
 		Assert.Equal("1", Application.requestedLevel);
 		Assert.Equal(1, Time.timeScale);
+
+		Load("1");
+		PlayerPrefs.SetInt("lose", 2);
+		Engine.Play(0);
+		Click("mainMenuButton3");
+		Assert.Equal("0", Application.requestedLevel);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -173,6 +189,24 @@ public class GameTests
 		Object.Destroy(m[4]);
 		Engine.Play(0);
 		Assert.False(launcher);
+	}
+
+	[Fact]
+	public void ZombiesWearRandomTexturesAndPassThemOn()
+	{
+		HashSet<string> worn = new HashSet<string>();
+		for (int i = 0; i < 40; i++)
+		{
+			Load("1");
+			worn.Add(GameObject.Find("zombie").renderer.material.mainTexture.name);
+		}
+		randomTextures zombie = Find<randomTextures>();
+		Assert.Equal(zombie.textures.Select(t => t.name).ToHashSet(), worn);
+
+		GameObject dead = new GameObject("dead");
+		dead.AddComponent<Renderer>();
+		zombie.gameObject.SendMessage("setTextureOfDeadZombie", dead);
+		Assert.Same(zombie.thiszombieColor, dead.renderer.material.mainTexture);
 	}
 
 	[Fact]
