@@ -25,6 +25,7 @@ public class GameTests
 	static void Load(string level)
 	{
 		Application.LoadLevel(level);
+		Application.requestedLevel = null;
 		Levels.Build(level);
 		Engine.Play(0);
 	}
@@ -129,19 +130,15 @@ public class GameTests
 		Assert.Equal("0", Application.requestedLevel);
 		Assert.Equal(1, Time.timeScale);
 
-		Load("1");
-		PlayerPrefs.SetInt("lose", 2);
-		Engine.Play(0);
-		Click("restartButton1");
-		Assert.Equal("1", Application.requestedLevel);
-		Assert.Equal(1, Time.timeScale);
-
-		Load("1");
-		PlayerPrefs.SetInt("lose", 2);
-		Engine.Play(0);
-		Click("mainMenuButton3");
-		Assert.Equal("0", Application.requestedLevel);
-		Assert.Equal(1, Time.timeScale);
+		foreach (string[] button in new[] { new[] { "restartButton1", "1" }, new[] { "mainMenuButton3", "0" } })
+		{
+			Load("1");
+			PlayerPrefs.SetInt("lose", 2);
+			Engine.Play(0);
+			Click(button[0]);
+			Assert.Equal(button[1], Application.requestedLevel);
+			Assert.Equal(1, Time.timeScale);
+		}
 	}
 
 	[Fact]
