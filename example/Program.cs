@@ -122,7 +122,7 @@ static class Program
 			string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			string command = w.Length > 0 ? w[0] : "";
 			// The scripts start on the level's first frame, which a click needs before it.
-			if (command == "click" && !started) Engine.Play(0);
+			if (command == "click" && !started) { Engine.Play(0); started = true; }
 			GameObject target = command == "click" && w.Length == 2 ? GameObject.Find(w[1]) : null;
 			float seconds;
 			int value;
