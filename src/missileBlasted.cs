@@ -12,83 +12,83 @@ public class missileBlasted : MonoBehaviour {
 	public GameObject misile4;
 	public GameObject misile5;
 	
-	private bool missile1launcehed;
-	private bool missile2launcehed;
-	private bool missile3launcehed;
-	private bool missile4launcehed;
-	private bool missile5launcehed;
+	private bool missile1Launched;
+	private bool missile2Launched;
+	private bool missile3Launched;
+	private bool missile4Launched;
+	private bool missile5Launched;
 	
-	private float timeofgame;
+	private float timeSinceLaunch;
 	// Use this for initialization
 	void Start () {
-		timeofgame=0;
-		missile1launcehed=false;
-		missile2launcehed=false;
-		missile3launcehed=false;
-		missile4launcehed=false;
-		missile5launcehed=false;
+		timeSinceLaunch=0;
+		missile1Launched=false;
+		missile2Launched=false;
+		missile3Launched=false;
+		missile4Launched=false;
+		missile5Launched=false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		
-		timeofgame+=Time.deltaTime;
-		Debug.Log(string.Empty+timeofgame);
+		timeSinceLaunch+=Time.deltaTime;
+		Debug.Log(string.Empty+timeSinceLaunch);
 		
 		if (misile1)
 		{
-			if (!missile1launcehed){
+			if (!missile1Launched){
 				misile1.SetActive(true);
 				// Resetting the clock here makes each later missile wait 0.75 s after the one
 				// before it.
-				timeofgame=0;
-				missile1launcehed=true;	
+				timeSinceLaunch=0;
+				missile1Launched=true;	
 			}
 		}
 		
 		if (misile2 ) {		
-			if (timeofgame>0.75f){
-				if (!missile2launcehed){
+			if (timeSinceLaunch>0.75f){
+				if (!missile2Launched){
 					misile2.SetActive(true);
-					timeofgame=0;
-					missile2launcehed=true;
+					timeSinceLaunch=0;
+					missile2Launched=true;
 				}
 			}
 		}
 		
 		if (misile3 ) {		
-			if (timeofgame>0.75f){
-				if (!missile3launcehed){
+			if (timeSinceLaunch>0.75f){
+				if (!missile3Launched){
 					misile3.SetActive(true);
-					timeofgame=0;
-					missile3launcehed=true;
+					timeSinceLaunch=0;
+					missile3Launched=true;
 				}
 			}
 		}
 		
 		if (misile4 ) {		
-			if (timeofgame>0.75f){
-				if (!missile4launcehed){
+			if (timeSinceLaunch>0.75f){
+				if (!missile4Launched){
 					misile4.SetActive(true);
-					timeofgame=0;
-					missile4launcehed=true;
+					timeSinceLaunch=0;
+					missile4Launched=true;
 				}
 			}
 		}
 		
 		if (misile5 ) {		
-			if (timeofgame>0.75f){
-				if (!missile5launcehed){
+			if (timeSinceLaunch>0.75f){
+				if (!missile5Launched){
 					misile5.SetActive(true);
-					timeofgame=0;
-					missile5launcehed=true;
+					timeSinceLaunch=0;
+					missile5Launched=true;
 				}
 			}
 		}
 		
 		// Any missile still assigned keeps this object alive; only when all five are null does it
 		// destroy itself.
-		if (timeofgame>2.5f)
+		if (timeSinceLaunch>2.5f)
 		{
 			if (misile5 || misile4 || misile3 || misile2 || misile1 )
 				return;
