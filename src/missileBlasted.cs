@@ -33,7 +33,7 @@ public class missileBlasted : MonoBehaviour {
 	void Update () {
 		
 		timeSinceLaunch+=Time.deltaTime;
-		Debug.Log(string.Empty+timeSinceLaunch);
+		Debug.Log(timeSinceLaunch);
 		
 		if (misile1)
 		{
